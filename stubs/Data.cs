@@ -96,7 +96,8 @@ namespace GeneXus.Data.NTier {
 
    internal class SqliteFields : IFieldSetter, IFieldGetter
    {
-      private SqliteCommand cmd ;
+      private const string DateFormat = "yyyy-MM-dd";
+      internal SqliteCommand cmd ;
       internal SqliteDataReader reader ;
 
       internal SqliteFields( SqliteCommand cmd )
@@ -106,7 +107,7 @@ namespace GeneXus.Data.NTier {
 
       public void SetParameter( string name, DateTime value )
       {
-         cmd.Parameters.AddWithValue( name, value.ToString( "yyyy-MM-dd", CultureInfo.InvariantCulture));
+         cmd.Parameters.AddWithValue( name, value.ToString( DateFormat, CultureInfo.InvariantCulture));
       }
 
       private T get<T>( int id, T empty )
@@ -118,7 +119,7 @@ namespace GeneXus.Data.NTier {
       public long getLong( int id ) { return get( id, 0L) ; }
       public decimal getDecimal( int id ) { return get( id, 0m) ; }
       public string getVarchar( int id ) { return get( id, "") ; }
-      public DateTime getGXDate( int id ) { return wasNull( id) ? DateTime.MinValue : DateTime.ParseExact( reader.GetString( id - 1), "yyyy-MM-dd", CultureInfo.InvariantCulture) ; }
+      public DateTime getGXDate( int id ) { return wasNull( id) ? DateTime.MinValue : DateTime.ParseExact( reader.GetString( id - 1), DateFormat, CultureInfo.InvariantCulture) ; }
       public bool wasNull( int id ) { return reader.IsDBNull( id - 1) ; }
    }
 
@@ -168,6 +169,7 @@ namespace GeneXus.Data.NTier {
       public void close( int cursor )
       {
          cursors[cursor].reader.Dispose( );
+         cursors[cursor].cmd.Dispose( );
          cursors[cursor] = null;
       }
    }
