@@ -71,7 +71,6 @@ namespace GeneXus.Programs {
          objaprc_cargar_proyectos.initialize();
          ThreadPool.QueueUserWorkItem( PropagateCulture(new WaitCallback(executePrivateCatch)),objaprc_cargar_proyectos);
          aP0_respuesta=this.AV9respuesta;
-         return  ;
       }
 
       private void executePrivateCatch( object stateInfo )
@@ -172,13 +171,13 @@ namespace GeneXus.Programs {
                AV8sdt_handsontable_data.gxTpr_Est = gxdomainestadoproyecto.getDescription(context,A25ProyEstado);
                // Progress is stored scaled by 100 and shown with two decimals, right-aligned in 10
                // characters. For example, 7550 becomes "     75.50".
-               AV8sdt_handsontable_data.gxTpr_Avan = StringUtil.Str( (decimal)(A455ProyAvance)/ (decimal)(100), 10, 2);
+               AV8sdt_handsontable_data.gxTpr_Avan = StringUtil.Str( (decimal)(A455ProyAvance)/ 100, 10, 2);
                // Hours keep one decimal in an 18-character field. For example, 12.35 is rounded to
                // one decimal there.
                AV8sdt_handsontable_data.gxTpr_Tie_emp = StringUtil.Str( A473ProyHorTot, 18, 1);
-               // Staff count is shown as a whole number in 4 characters. For example, 12 becomes "
-               // 12".
-               AV8sdt_handsontable_data.gxTpr_Nro_per = StringUtil.Str( (decimal)(A484ProyPerTot), 4, 0);
+               // Staff count is shown as a whole number in 4 characters. For example, 12 becomes
+               // "  12".
+               AV8sdt_handsontable_data.gxTpr_Nro_per = StringUtil.Str( A484ProyPerTot, 4, 0);
                AV8sdt_handsontable_data.gxTpr_Resp_proy = A483ProyOrgCUsuNomC;
                // This column is always sent empty.
                AV8sdt_handsontable_data.gxTpr_Resp_des = "";
